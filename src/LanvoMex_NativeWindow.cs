@@ -71,8 +71,8 @@ namespace WelveVo
             private GraphicsPath leftPath = null;       // Ant Path, current generate points
             private Point leftPathPoint1;               // Ant Path, starting Rectangle, ScreenClient Space
             private Point leftPathPoint2;               // Ant Path, ending Rectangle, ScreenClient Space
-            private Point leftPathPoint1Return;         // Ant Path, starting Rectangle, Control Space
-            private Point leftPathPoint2Return;         // Ant Path, ending Rectangle, Control Space
+            private Point leftPathPoint1Return = LanvoMex.ReallyEmptyPoint();         // Ant Path, starting Rectangle, Control Space
+            private Point leftPathPoint2Return = LanvoMex.ReallyEmptyPoint();         // Ant Path, ending Rectangle, Control Space
 
             // Right Mouse Selection
             private bool rightActive = false;			 // Mouse Selection is enabled Value                    :: Right-Click
@@ -88,8 +88,8 @@ namespace WelveVo
                                                             private GraphicsPath rightPath = null;   // rightAnt Path, current generate points    :: Right-Mouse
             private Point rightPathPoint1;              // rightAnt Path, starting Rectangle, ScreenClient Space :: Right-Mouse
             private Point rightPathPoint2;              // rightAnt Path, ending Rectangle, ScreenClient Space :: Right-Mouse
-            private Point rightPathPoint1Return;        // rightAnt Path, starting Rectangle, Control Space :: Right-Mouse
-            private Point rightPathPoint2Return;        // rightAnt Path, ending Rectangle, Control Space ::
+            private Point rightPathPoint1Return = LanvoMex.ReallyEmptyPoint();        // rightAnt Path, starting Rectangle, Control Space :: Right-Mouse
+            private Point rightPathPoint2Return = LanvoMex.ReallyEmptyPoint();        // rightAnt Path, ending Rectangle, Control Space ::
 
             private Cursor cursorOriginal = Cursors.Default; // Tool Cursor
             private Cursor cursorMouseUp = Cursors.Default; // Tool Cursor, up
@@ -133,8 +133,8 @@ namespace WelveVo
                 this.cursorMouseUp = this.cursorOriginal;
                 this.cursorMouseDown = this.cursorOriginal;
 
-                this.cursorMouseUp = LanvoMex.GetResource.GetResourceCursor("Images.RectangleSelectToolCursor.cur");
-                this.cursorMouseDown = LanvoMex.GetResource.GetResourceCursor("Images.RectangleSelectToolCursorMouseDown.cur");
+                this.cursorMouseUp = GetResource.GetResourceCursor("Images.RectangleSelectToolCursor.cur");
+                this.cursorMouseDown = GetResource.GetResourceCursor("Images.RectangleSelectToolCursorMouseDown.cur");
 
                 this.components = new System.ComponentModel.Container();
                 this.leftMarchTimer = new System.Windows.Forms.Timer(this.components);
@@ -725,6 +725,67 @@ namespace WelveVo
 
                     return new Rectangle(l, t, r - l, b - t);
                 }
+            }
+
+            /// <summary>
+            /// Turns the drag corners into the Return corners (normalized and clipped to the
+            /// control), fills the path with that rectangle, draws the ants once as a timer tick
+            /// does and raises the select event given, if any. Returns whether marching should
+            /// start: only when a path exists and marching is on.
+            /// </summary>
+            private bool DrawAntPath(bool tickerOn, Graphics gfx, ref GraphicsPath path,
+                                     Pen antPen, int marchStep, Pen backPen,
+                                     ref Point p1, ref Point p2, ref Point p1Return, ref Point p2Return,
+                                     object sender, RegionSelectEventHandler selectEvent, RightRegionSelectEventHandler rightSelectEvent)
+            {
+                NormalizedPoints(ref p1, ref p2);
+                Rectangle rect = ValidateRectangle(this._parentControl, NormalizedRectangle(p1, p2));
+                p1Return = rect.Location;
+                p2Return = new Point(rect.Right, rect.Bottom);
+
+                path = new GraphicsPath();
+                path.AddRectangle(rect);
+                gfx.DrawPath(backPen, path);
+                antPen.DashOffset = marchStep;
+                gfx.DrawPath(antPen, path);
+
+                if ((selectEvent != null)) { selectEvent(sender, rect); }
+                if ((rightSelectEvent != null)) { rightSelectEvent(sender, rect); }
+
+                return tickerOn && path.PointCount > 0;
+            }
+
+            // Makes the rectangle the selection, as a finished drag does
+            public void SetAntPath(Rectangle PathRect)
+            {
+                this.ClearAntPath();
+                // Clipped first, so no corner is negative (a "really empty" point)
+                Rectangle rect = ValidateRectangle(this._parentControl, PathRect);
+                this.leftPathPoint1 = rect.Location;
+                this.leftPathPoint2 = new Point(rect.Right, rect.Bottom);
+                this._parentControlGfx_EnsureExists();
+                this.leftMarchTimer.Enabled = DrawAntPath(this.leftMarchAnimate, this._parentControlGfx, ref this.leftPath,
+                                    this.leftPen1, this.leftMarchStep, this.leftPen2,
+                                    ref this.leftPathPoint1, ref this.leftPathPoint2, ref this.leftPathPoint1Return, ref this.leftPathPoint2Return,
+                                    this, null, null);
+                this.leftPathPoint1 = LanvoMex.ReallyEmptyPoint();
+                this.leftPathPoint2 = LanvoMex.ReallyEmptyPoint();
+            }
+
+            public void Right_SetAntPath(Rectangle PathRect)
+            {
+                this.ClearAntPath_Right();
+                // Clipped first, so no corner is negative (a "really empty" point)
+                Rectangle rect = ValidateRectangle(this._parentControl, PathRect);
+                this.rightPathPoint1 = rect.Location;
+                this.rightPathPoint2 = new Point(rect.Right, rect.Bottom);
+                this._parentControlGfx_EnsureExists();
+                this.rightMarchTimer.Enabled = DrawAntPath(this.rightMarchAnimate, this._parentControlGfx, ref this.rightPath,
+                                    this.rightPen1, this.rightMarchStep, this.rightPen2,
+                                    ref this.rightPathPoint1, ref this.rightPathPoint2, ref this.rightPathPoint1Return, ref this.rightPathPoint2Return,
+                                    this, null, null);
+                this.rightPathPoint1 = LanvoMex.ReallyEmptyPoint();
+                this.rightPathPoint2 = LanvoMex.ReallyEmptyPoint();
             }
 
             // Cleans things up
