@@ -326,13 +326,14 @@ namespace WelveVo
             }
 
             /// <summary>
-            /// Runs after WndProc has set mouseButtonDown, so the branch taken follows the raw
-            /// button message rather than e.Button. A press that starts a new selection clears any
-            /// existing one first, then raises Click and, if a real rectangle was cleared,
-            /// Deselect.
+            /// Records e.Button in mouseButtonDown, the same button WndProc records, since this
+            /// handler may run before WndProc (Mono) or after it (Windows). A press that starts a
+            /// new selection clears any existing one first, then raises Click and, if a real
+            /// rectangle was cleared, Deselect.
             /// </summary>
             private void _parentControl_MouseDown(System.Object sender, MouseEventArgs e)
             {
+                this.mouseButtonDown = e.Button;
                 if (this.gblRunModeIs_DesignMode || !this._Enabled) { return; }
                 this._parentControl.Cursor = this.cursorMouseDown;
 
@@ -1150,10 +1151,9 @@ namespace WelveVo
 
             #region "Mouse-Message Tracking/Firing"
             /// <summary>
-            /// Records which button went down before base.WndProc dispatches the message, because
-            /// the parent control raises MouseDown from inside that call and
-            /// _parentControl_MouseDown reads mouseButtonDown to choose the left or right
-            /// selection. Swapping the two lines would make MouseDown see the previous button.
+            /// Records which button went down, for _parentControl_MouseDown and MouseUp. On Windows
+            /// the parent control raises MouseDown from inside base.WndProc, after this; Mono hands
+            /// the message to the control first, so MouseDown records e.Button itself too.
             /// </summary>
             protected override void WndProc(ref Message message)
             {
