@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using WelveVo.LanvoMex;
@@ -27,12 +28,16 @@ namespace WelveVo.LanvoMex.Tests
         }
     }
 
-    /// <summary>A shown 200x100 form filled by a Box; Log records the component's events in order.</summary>
+    /// <summary>
+    /// A shown 200x100 form filled by a Box; Log records the events of the components given to Watch,
+    /// which are disposed with the form unless already in a container.
+    /// </summary>
     public abstract class OnAForm : IDisposable
     {
         protected readonly Form Form = new Form { ClientSize = new Size(200, 100), StartPosition = FormStartPosition.Manual };
         protected readonly Box Box = new Box { Dock = DockStyle.Fill };
         protected readonly List<string> Log = new List<string>();
+        protected readonly Container Components = new Container();
 
         protected OnAForm()
         {
@@ -43,6 +48,7 @@ namespace WelveVo.LanvoMex.Tests
 
         protected LanvoMex Watch(LanvoMex ants)
         {
+            if (ants.Site == null) { Components.Add(ants); } // one made in another container stays there
             ants.ClickEvent += (s, p) => Log.Add("Click " + p);
             ants.RegionSelectEvent += (s, r) => Log.Add("Select " + r);
             ants.RegionDeselectEvent += (s, p) => Log.Add("Deselect " + p);
@@ -54,6 +60,7 @@ namespace WelveVo.LanvoMex.Tests
 
         public void Dispose()
         {
+            Components.Dispose();
             Form.Dispose();
             Application.DoEvents();
         }

@@ -10,7 +10,7 @@ namespace WelveVo.LanvoMex.Tests
         [Fact]
         public void ActiveControlShowsTheSelectToolCursor()
         {
-            LanvoMex ants = new LanvoMex(Box);
+            LanvoMex ants = Watch(new LanvoMex(Box));
             Assert.Equal(Cursors.Default, Box.Cursor);
 
             ants.AntsActive = true;
@@ -22,7 +22,7 @@ namespace WelveVo.LanvoMex.Tests
         [Fact]
         public void BackColorSetsAContrastingForeColorThatCanBeOverridden()
         {
-            LanvoMex ants = new LanvoMex(Box, Color.Green, Color.Yellow);
+            LanvoMex ants = Watch(new LanvoMex(Box, Color.Green, Color.Yellow));
             Assert.Equal(Color.Green, ants.AntForeColor);
             Assert.Equal(Color.Blue, ants.Right_AntForeColor);
 
