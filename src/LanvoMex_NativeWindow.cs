@@ -169,24 +169,26 @@ namespace WelveVo
             #region "Destroy It!"
             public void Dispose()
             {
-                this._CommonDispose();
+                this._CommonDispose(true);
             }
 
             // Destruction
             ~LanvoMex_NativeWindow()
             {
-                // Called before we are killed
-                this._CommonDispose();
+                // Called before we are killed, on the finalizer thread: the control, the
+                // Graphics and the pens are not touched from here
+                this._CommonDispose(false);
             }
 
             /// <summary>
             /// Shared by Dispose and the finalizer, so it can run twice. Each resource is
             /// null-checked before release. The flag is set first so a pending timer tick stops
-            /// drawing.
+            /// drawing; the finalizer stops there.
             /// </summary>
-            private void _CommonDispose()
+            private void _CommonDispose(bool disposing)
             {
 		        this._thisDisposing = true;
+                if (!disposing) { return; }
 
                 if ((this.cursorOriginal != null))
                 {

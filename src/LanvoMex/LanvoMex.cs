@@ -154,12 +154,13 @@ namespace WelveVo.LanvoMex
         }
         ~LanvoMex()
         {
-            // The finalizer runs the same cleanup as the disposing path.
-            _CommonDispose();
+            // The finalizer runs on its own thread, so it leaves the native window and its
+            // control alone.
+            _CommonDispose(false);
         }
-        private void _CommonDispose()
+        private void _CommonDispose(bool disposing = true)
         {
-            if (_nativeWindow != null)
+            if (disposing && _nativeWindow != null)
             {
                 // A new delegate with the same target and method compares equal to the one added
                 // in _Initialize_nativeWindow, so this removes that exact subscription.
@@ -171,8 +172,7 @@ namespace WelveVo.LanvoMex
                 _nativeWindow.RightRegionSelectEvent -= new RightRegionSelectEventHandler(_nativeWindow_RightRegionSelectEvent);
                 // Disposing the native window lets go of the control it was attached to.
                 _nativeWindow.Dispose();  // See http://msdn.microsoft.com/en-us/library/system.windows.forms.nativewindow.releasehandle.aspx);
-                // Cleared so that a second call, from Dispose and then from the finalizer or a
-                // later reattach, skips this block.
+                // Cleared so that a second call, from a second Dispose, skips this block.
                 _nativeWindow = null;
             }
             // The control reference is dropped so this component does not keep the old control
