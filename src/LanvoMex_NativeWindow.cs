@@ -569,7 +569,7 @@ namespace WelveVo
                 this.leftMarchTimer_OneTick = -1;
                 this.leftMarchStep = 0;
                 this.leftMarchDirection = 2;
-                this.leftPath = null;
+                if ((this.leftPath != null)) { this.leftPath.Dispose(); this.leftPath = null; }
             }
 
             private void ClearAntPath_Right()
@@ -579,7 +579,7 @@ namespace WelveVo
                 this.rightMarchTimer_OneTick = -1;
                 this.rightMarchStep = 0;
                 this.rightMarchDirection = 2;
-                this.rightPath = null;
+                if ((this.rightPath != null)) { this.rightPath.Dispose(); this.rightPath = null; }
             }
 
             private void _parentControlGfx_EnsureExists()
@@ -930,8 +930,7 @@ namespace WelveVo
 
             /// <summary>
             /// Setting the back colour also replaces the fore colour with a contrast colour, so set
-            /// the fore colour afterwards to override it. Pens are replaced without disposing the
-            /// old ones.
+            /// the fore colour afterwards to override it. The replaced pens are disposed.
             /// </summary>
             public Color AntBackColor
             {
@@ -939,7 +938,7 @@ namespace WelveVo
                 set
                 {
                     this.leftColor2 = value;
-                    if (!(this.gblRunModeIs_DesignMode)) { this.leftPen2 = new Pen(this.leftColor2, 1); }
+                    if (!(this.gblRunModeIs_DesignMode)) { if ((this.leftPen2 != null)) { this.leftPen2.Dispose(); } this.leftPen2 = new Pen(this.leftColor2, 1); }
                     this.AntForeColor = ControlsAdjust.IdealContrastColor(this.leftColor2);
                 }
             }
@@ -950,7 +949,7 @@ namespace WelveVo
                 set
                 {
                     this.rightColor2 = value;
-                    if (!(this.gblRunModeIs_DesignMode)) { this.rightPen2 = new Pen(this.rightColor2, 1); }
+                    if (!(this.gblRunModeIs_DesignMode)) { if ((this.rightPen2 != null)) { this.rightPen2.Dispose(); } this.rightPen2 = new Pen(this.rightColor2, 1); }
                     this.Right_AntForeColor = ControlsAdjust.IdealContrastColor(this.rightColor2);
                 }
             }
@@ -966,6 +965,7 @@ namespace WelveVo
                     this.leftColor1 = value;
                     if (!(this.gblRunModeIs_DesignMode))
                     {
+                        if ((this.leftPen1 != null)) { this.leftPen1.Dispose(); }
                         this.leftPen1 = new Pen(this.leftColor1, 1);
                         this.leftPen1.DashStyle = DashStyle.Dash;
                         this.leftPen1.DashPattern = new float[] { 6, 4 };
@@ -981,6 +981,7 @@ namespace WelveVo
                     this.rightColor1 = value;
                     if (!(this.gblRunModeIs_DesignMode))
                     {
+                        if ((this.rightPen1 != null)) { this.rightPen1.Dispose(); }
                         this.rightPen1 = new Pen(this.rightColor1, 1);
                         this.rightPen1.DashStyle = DashStyle.Dash;
                         this.rightPen1.DashPattern = new float[] { 6, 4 };
