@@ -552,6 +552,7 @@ namespace WelveVo
                 if (!(this.gblRunModeIs_DesignMode))
                 {
                     this.ForgetAntPath();
+                    this.Right_ForgetAntPath();
                     if ((this._parentControlGfx != null))
                     {
                         this._parentControlGfx.Dispose();
