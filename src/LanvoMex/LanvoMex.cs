@@ -59,7 +59,7 @@ namespace WelveVo.LanvoMex
         {
             // Registering with the container lets the form's generated dispose code dispose this
             // component together with the form.
-            container.Add(this);
+            if (container != null) container.Add(this);
             _LanvoMex_RunMode(ref gblRunModeIs_DebugMode, ref gblRunModeIs_DesignMode);
             // Built on the empty dummy control, so the component works before AntAttachedControl
             // is set.
