@@ -87,9 +87,10 @@ namespace WelveVo.LanvoMex
         public LanvoMex(PictureBox parentControl)
         {
             _LanvoMex_RunMode(ref gblRunModeIs_DebugMode, ref gblRunModeIs_DesignMode);
-            // The given picture box is passed straight to the native window, and the run-mode
-            // flags are not consulted here.
-            _Initialize_nativeWindow(parentControl, LanvoMex_NativeWindow._defaultLeftForeColor, LanvoMex_NativeWindow._defaultLeftBackColor);
+            // The given picture box is remembered as the attached control; in design mode the
+            // native window gets the dummy instead.
+            _AttachedControl = parentControl;
+            _Initialize_nativeWindow(gblRunModeIs_DesignMode ? _dummyControl : parentControl, LanvoMex_NativeWindow._defaultLeftForeColor, LanvoMex_NativeWindow._defaultLeftBackColor);
         }
         /// <summary>
         /// Constructor -- creates a LanvoMex_NativeWindow that will attach to the designated control with the given "ant" colors. 
@@ -103,7 +104,8 @@ namespace WelveVo.LanvoMex
         public LanvoMex(PictureBox parentControl, Color antForeColor, Color antBackColor)
         {
             _LanvoMex_RunMode(ref gblRunModeIs_DebugMode, ref gblRunModeIs_DesignMode);
-            _Initialize_nativeWindow(parentControl, antForeColor, antBackColor);
+            _AttachedControl = parentControl;
+            _Initialize_nativeWindow(gblRunModeIs_DesignMode ? _dummyControl : parentControl, antForeColor, antBackColor);
         }
 
         // Abstracting away this subroutine allows that same code to run in all of the constructors above.
