@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 
 namespace WelveVo
 {
@@ -95,7 +94,7 @@ namespace WelveVo
             private Cursor cursorMouseUp = Cursors.Default; // Tool Cursor, up
             private Cursor cursorMouseDown = Cursors.Default; // Tool Cursor, down
             private bool _thisDisposing = false;    //  flag that the component has been told to dispose
-            private MouseButtons mouseButtonDown = 0;   // Used to track the mouse-button...
+            private MouseButtons mouseButtonDown = MouseButtons.None;   // Used to track the mouse-button...
             #endregion
 
 
@@ -447,7 +446,7 @@ namespace WelveVo
                 {
 			        if (!(this.gblRunModeIs_DesignMode) && this._Enabled) { this._parentControl.Cursor = this.cursorMouseUp; }
 
-                    this.mouseButtonDown = 0;
+                    this.mouseButtonDown = MouseButtons.None;
                 }
                 else
                 {
@@ -457,7 +456,7 @@ namespace WelveVo
                     {
                         // Erase the previous drawn path
                         this.leftMouseTracking = false;
-                        this.mouseButtonDown = 0;
+                        this.mouseButtonDown = MouseButtons.None;
 
                         // Stops the timer and drops the old path before the new one is built, so a
                         // tick cannot draw stale geometry.
@@ -476,13 +475,12 @@ namespace WelveVo
                                 // Fills leftPath, converts the corners into the Return points and
                                 // raises RegionSelectEvent. The result enables marching only when
                                 // a path exists.
-                                bool exists = DrawAntPath(
+                                this.leftMarchTimer.Enabled = DrawAntPath(
                                     this.leftMarchAnimate,                              // Ticker on
                                     this._parentControlGfx, ref this.leftPath,          // GFX, Path to create
                                     this.leftPen1, this.leftMarchStep, this.leftPen2,   // Pen setup
                                     ref this.leftPathPoint1, ref this.leftPathPoint2, ref this.leftPathPoint1Return, ref this.leftPathPoint2Return, // calc/return coordinates system
                                     this, this.RegionSelectEvent, null); // Event handler, form/control and link to event
-                                this.leftMarchTimer.Enabled = exists; // Left
                             }
                             else // Simple Click
                             {
@@ -503,7 +501,7 @@ namespace WelveVo
                     {
                         // Erase the previous drawn path
                         this.rightMouseTracking = false;
-                        this.mouseButtonDown = 0;
+                        this.mouseButtonDown = MouseButtons.None;
 
                         this.ClearAntPath_Right();
                         if (!LanvoMex.IsReallyEmptyPoint(this.rightPathPoint1) && !LanvoMex.IsReallyEmptyPoint(this.rightPathPoint2))
@@ -516,14 +514,13 @@ namespace WelveVo
                                 // The Graphics may have been disposed by a resize or a change to
                                 // the Enabled or active state, so it is recreated on demand.
                                 this._parentControlGfx_EnsureExists();
-                                bool exists =
+                                this.rightMarchTimer.Enabled =
                                     DrawAntPath(
                                         this.rightMarchAnimate,                             // Ticker on
                                         this._parentControlGfx, ref this.rightPath,         // GFX, Path to create
                                         this.rightPen1, this.rightMarchStep, this.rightPen2,        // Pen setup
                                         ref this.rightPathPoint1, ref this.rightPathPoint2, ref this.rightPathPoint1Return, ref this.rightPathPoint2Return, // calc/return coordinates system
                                         this, null, this.RightRegionSelectEvent); // Event handler, form/control and link to event
-                                this.rightMarchTimer.Enabled = exists;     // Right Mouse Selection
                             }
                             else // Simple Click
                             {
@@ -616,8 +613,8 @@ namespace WelveVo
                         {
                             // if p1.X > p2.X   do X direction swapping
                             // if p1.Y > p2.Y   do Y direction swapping
-                            Point pt1 = new Point(p1.X, p1.Y);
-                            Point pt2 = new Point(p2.X, p2.Y);
+                            Point pt1 = p1;
+                            Point pt2 = p2;
 
                             // X direction swapping
                             if (p1.X > p2.X)
@@ -694,12 +691,10 @@ namespace WelveVo
             {
                 lock (typeof(LanvoMex_NativeWindow))
                 {
-                    int l = default(int), t = default(int), r = default(int), b = default(int);
-
-                    l = PathRect.Left;
-                    t = PathRect.Top;
-                    r = PathRect.Right;
-                    b = PathRect.Bottom;
+                    int l = PathRect.Left;
+                    int t = PathRect.Top;
+                    int r = PathRect.Right;
+                    int b = PathRect.Bottom;
 
                     if (r > theControl.ClientRectangle.Right)
                     {
