@@ -128,7 +128,7 @@ namespace WelveVo
 
                 // Doesn't capture a busy or app-starting cursor as the original, since that would
                 // be restored later. Default is used instead.
-                this.cursorOriginal = ((Cursor.Current == Cursors.AppStarting) | (Cursor.Current == Cursors.WaitCursor)) ? Cursors.Default : Cursor.Current;
+                this.cursorOriginal = ((Cursor.Current == Cursors.AppStarting) || (Cursor.Current == Cursors.WaitCursor)) ? Cursors.Default : Cursor.Current;
                 this.cursorMouseUp = this.cursorOriginal;
                 this.cursorMouseDown = this.cursorOriginal;
 
@@ -348,9 +348,9 @@ namespace WelveVo
                         // A deselect counts only if both stored corners are set and differ. A
                         // zero-size selection, or none at all, raises Click alone.
                         erasureEventOccurred = ((!(LanvoMex.IsReallyEmptyPoint(this.leftPathPoint1Return)))
-                                    & (!(LanvoMex.IsReallyEmptyPoint(this.leftPathPoint2Return)))
-                                    & !((this.leftPathPoint1Return.X == this.leftPathPoint2Return.X)
-                                    & (this.leftPathPoint1Return.Y == this.leftPathPoint2Return.Y)));
+                                    && (!(LanvoMex.IsReallyEmptyPoint(this.leftPathPoint2Return)))
+                                    && !((this.leftPathPoint1Return.X == this.leftPathPoint2Return.X)
+                                    && (this.leftPathPoint1Return.Y == this.leftPathPoint2Return.Y)));
                         // This must come after the erasure test, because ForgetAntPath resets the
                         // Return points that the test reads.
                         this.ForgetAntPath();
@@ -373,7 +373,7 @@ namespace WelveVo
                     bool erasureEventOccurred__right = false;
                     if (this.rightActive)
                     {
-                        erasureEventOccurred__right = ((!(LanvoMex.IsReallyEmptyPoint(this.rightPathPoint1Return))) & (!(LanvoMex.IsReallyEmptyPoint(this.rightPathPoint2Return))) & !((this.rightPathPoint1Return.X == this.rightPathPoint2Return.X) & (this.rightPathPoint1Return.Y == this.rightPathPoint2Return.Y)));
+                        erasureEventOccurred__right = ((!(LanvoMex.IsReallyEmptyPoint(this.rightPathPoint1Return))) && (!(LanvoMex.IsReallyEmptyPoint(this.rightPathPoint2Return))) && !((this.rightPathPoint1Return.X == this.rightPathPoint2Return.X) && (this.rightPathPoint1Return.Y == this.rightPathPoint2Return.Y)));
                         this.Right_ForgetAntPath();
 
                         this.rightPathPoint1 = p1; // Right, Click-Start
@@ -467,7 +467,7 @@ namespace WelveVo
                             // Start and end differ on at least one axis, so this is a drag. Equal
                             // points are a plain click and produce no selection.
                             if (this.leftPathPoint1.X != this.leftPathPoint2.X
-                                        | this.leftPathPoint1.Y != this.leftPathPoint2.Y)
+                                        || this.leftPathPoint1.Y != this.leftPathPoint2.Y)
                             {
                                 // Need to erase the mouse-drawn rectangle
                                 this.DrawReversibleRectangle(this.leftPathPoint1, this.leftPathPoint2);
@@ -507,7 +507,7 @@ namespace WelveVo
                         if (!LanvoMex.IsReallyEmptyPoint(this.rightPathPoint1) && !LanvoMex.IsReallyEmptyPoint(this.rightPathPoint2))
                         {
                             if (this.rightPathPoint1.X != this.rightPathPoint2.X
-                                        | this.rightPathPoint1.Y != this.rightPathPoint2.Y)
+                                        || this.rightPathPoint1.Y != this.rightPathPoint2.Y)
                             {
                                 // Need to erase the mouse-drawn rectangle
                                 this.DrawReversibleRectangle(this.rightPathPoint1, this.rightPathPoint2);
@@ -609,7 +609,7 @@ namespace WelveVo
                 {
                     if (!LanvoMex.IsReallyEmptyPoint(p1) && !LanvoMex.IsReallyEmptyPoint(p2)) // If they are empty points ignore
                     {
-                        if (p1.X > p2.X | p1.Y > p2.Y)
+                        if (p1.X > p2.X || p1.Y > p2.Y)
                         {
                             // if p1.X > p2.X   do X direction swapping
                             // if p1.Y > p2.Y   do Y direction swapping
@@ -818,7 +818,7 @@ namespace WelveVo
                         && !LanvoMex.IsReallyEmptyPoint(this.leftPathPoint2Return))
                 {
                     if (this.leftPathPoint1Return.X != this.leftPathPoint2Return.X
-                                | this.leftPathPoint1Return.Y != this.leftPathPoint2Return.Y)
+                                || this.leftPathPoint1Return.Y != this.leftPathPoint2Return.Y)
                     {
                         this.leftMarchTimer_OneTick = 1;
                         this.leftMarchTimer.Enabled = true;							// Left
@@ -829,7 +829,7 @@ namespace WelveVo
                             && !LanvoMex.IsReallyEmptyPoint(this.rightPathPoint2Return))
                 {
                     if (this.rightPathPoint1Return.X != this.rightPathPoint2Return.X
-                                | this.rightPathPoint1Return.Y != this.rightPathPoint2Return.Y)
+                                || this.rightPathPoint1Return.Y != this.rightPathPoint2Return.Y)
                     {
                         this.rightMarchTimer_OneTick = 1;
                         this.rightMarchTimer.Enabled = true;						// Right Mouse Selection
