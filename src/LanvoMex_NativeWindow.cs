@@ -79,12 +79,12 @@ namespace WelveVo
 
             // right Ant on the March!!
             private bool rightMarchAnimate = true;		 // March is On Value :: 
-                                                            private int rightMarchTimer_OneTick =  -1; // Marching Ants Color Change Selection Step :: Right-Mouse
-                                                            private int rightMarchStep = 0;          // Marching Ants Color Change Selection Step :: Right-Mouse
-                                                            private int rightMarchDirection = 2;     // Marching Ants Color Change Selection Step :: Right-Mouse
+            private int rightMarchTimer_OneTick = -1; // Marching Ants Color Change Selection Step :: Right-Mouse
+            private int rightMarchStep = 0;          // Marching Ants Color Change Selection Step :: Right-Mouse
+            private int rightMarchDirection = 2;     // Marching Ants Color Change Selection Step :: Right-Mouse
             private Color rightColor1 = Color.Blue;     // rightAnt Color One (Fore)                 :: Right-Mouse
             private Color rightColor2 = Color.White;    // rightAnt Color Two (Back)                 :: Right-Mouse
-                                                            private GraphicsPath rightPath = null;   // rightAnt Path, current generate points    :: Right-Mouse
+            private GraphicsPath rightPath = null;   // rightAnt Path, current generate points    :: Right-Mouse
             private Point rightPathPoint1;              // rightAnt Path, starting Rectangle, ScreenClient Space :: Right-Mouse
             private Point rightPathPoint2;              // rightAnt Path, ending Rectangle, ScreenClient Space :: Right-Mouse
             private Point rightPathPoint1Return = LanvoMex.ReallyEmptyPoint();        // rightAnt Path, starting Rectangle, Control Space :: Right-Mouse
